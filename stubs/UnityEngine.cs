@@ -47,7 +47,7 @@ namespace UnityEngine
             }
         }
 
-        static void Call(Component component, string methodName) => 
+        static void Call(Component component, string methodName) =>
             component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
 
         public static GameObject Find(string name) => scene.Find(g => g.name == name);
