@@ -17,6 +17,7 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
     private float mouseDownTimeout = 2f;
     private float currentMouseDownTimeout;
     private bool mouseInBounds;
+    private bool mousePressed;
     private bool buttonClicked;
     public bool isBeingSwapped;
     public ButtonType buttonType = ButtonType.QuickSelector;
@@ -87,6 +88,11 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
     {
         if (mouseInBounds && Input.GetMouseButton(0))
         {
+            mousePressed = true;
+            if (buttonType == ButtonType.MainSelector)
+            {
+                return;
+            }
             print("Getting Mouse");
             print(currentMouseDownTimeout);
             currentMouseDownTimeout += Time.deltaTime;
@@ -111,11 +117,12 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
 
     public void OnPointerEnter(PointerEventData data)
     {
-        // Only quick buttons track the pointer, so main buttons never open a picker. Their timer
-        // stays at zero, so every exit counts as a click.
+        // Only quick buttons time a hold, so main buttons never open a picker. Their timer
+        // stays at zero, so every exit after a press counts as a click.
+        mouseInBounds = true;
+        mousePressed = false;
         if(buttonType == ButtonType.QuickSelector)
         {
-            mouseInBounds = true;
             ResetMouseDownTimeout();
         }
     }
@@ -123,8 +130,8 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
     public void OnPointerExit(PointerEventData data)
     {
         mouseInBounds = false;
-        // A click is detected on pointer exit when less than 0.25 s of hold has built up.
-        if (currentMouseDownTimeout < mouseClickTimeout)
+        // A click is detected on pointer exit after a press, when less than 0.25 s of hold has built up.
+        if (mousePressed && currentMouseDownTimeout < mouseClickTimeout)
         {
             buttonClicked = true;
             if (buttonType == ButtonType.QuickSelector)

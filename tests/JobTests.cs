@@ -23,6 +23,8 @@ public class JobTests
     [Fact]
     public void OnlyATapSelects()
     {
+        buttons[1].OnPointerEnter(null);
+        buttons[1].OnPointerExit(null);
         Example.Press(buttons[1], 10);
         Assert.Equal(0, World.currentWorld.selectedInventory);
         Assert.Equal(0, Example.Pickers());
@@ -45,6 +47,8 @@ public class JobTests
     public void PickerTapFillsMarkedButton()
     {
         Example.Press(buttons[0], 25);
+        buttons[5].OnPointerEnter(null);
+        buttons[5].OnPointerExit(null);
         Example.Press(buttons[6], 1);
         Assert.Equal("QButton0 wood #3", Example.Describe(buttons[0]));
         Assert.False(buttons[0].isBeingSwapped);
