@@ -50,14 +50,14 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
         {
             return;
         }
-        World.AssetBundle a = World.currentWorld.assets[num];
-        if (a.Icon != null)
+        World.AssetBundle asset = World.currentWorld.assets[num];
+        if (asset.Icon != null)
         {
             // Stores the asset's TextureId rather than its list index, so the overload below
             // matches by TextureId.
-            selectionNumber = (byte)a.TextureId;
+            selectionNumber = (byte)asset.TextureId;
             Image image = this.GetComponent<Image>();
-            image.sprite = a.Icon;
+            image.sprite = asset.Icon;
         }
 
     }
