@@ -43,14 +43,14 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
         {
             name = this.name.Substring(9, this.name.Length - 9);
         }
-        int num = System.Convert.ToInt32(name);
+        int index = System.Convert.ToInt32(name);
         // An index past the loaded assets leaves the button with no sprite and selectionNumber
         // unchanged.
-        if (num >= World.currentWorld.assets.Count)
+        if (index >= World.currentWorld.assets.Count)
         {
             return;
         }
-        World.AssetBundle asset = World.currentWorld.assets[num];
+        World.AssetBundle asset = World.currentWorld.assets[index];
         if (asset.Icon != null)
         {
             // Stores the asset's TextureId rather than its list index, so the overload below
