@@ -32,18 +32,18 @@ public class SelectedItemButton : MonoBehaviour, IPointerEnterHandler, IPointerE
 
     void PopulateButton()
     {
-        string name = string.Empty;
+        string digits = string.Empty;
         if (buttonType == ButtonType.QuickSelector)
         {
             // The name must end in digits from character 7 onward. For example, a 9-character name
             // yields a 2-digit index; anything non-numeric makes Convert.ToInt32 throw.
-            name = this.name.Substring(7, this.name.Length - 7);
+            digits = this.name.Substring(7, this.name.Length - 7);
         }
         else
         {
-            name = this.name.Substring(9, this.name.Length - 9);
+            digits = this.name.Substring(9, this.name.Length - 9);
         }
-        int index = System.Convert.ToInt32(name);
+        int index = System.Convert.ToInt32(digits);
         // An index past the loaded assets leaves the button with no sprite and selectionNumber
         // unchanged.
         if (index >= World.currentWorld.assets.Count)
